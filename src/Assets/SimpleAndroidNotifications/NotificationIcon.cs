@@ -1,0 +1,5 @@
+namespace Assets.SimpleAndroidNotifications {
+    public enum NotificationIcon {
+        Bell, Clock, Event, Heart, Message, Star,
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using MoreMountains.Tools;
+using MoreMountains.CorgiEngine;
+
+namespace MoreMountains.CorgiEngine
+{	
+	public class CharacterSelect1 : CharacterAbility
+	{
+
+		protected override void Initialization ()
+		{
+			base.Initialization();
+
+		}
+
+		protected override void HandleInput()
+		{
+		}		
+	}
+}

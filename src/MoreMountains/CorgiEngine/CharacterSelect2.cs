@@ -1,0 +1,19 @@
+using UnityEngine;
+using MoreMountains.Tools;
+using MoreMountains.CorgiEngine;
+
+namespace MoreMountains.CorgiEngine
+{	
+	public class CharacterSelect2: CharacterAbility
+	{
+
+		protected override void Initialization ()
+		{
+			base.Initialization();
+		}
+
+		protected override void HandleInput()
+		{
+		}		
+	}
+}

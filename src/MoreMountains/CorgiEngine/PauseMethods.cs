@@ -1,0 +1,11 @@
+namespace MoreMountains.CorgiEngine
+{
+	/// <summary>
+    /// Pause methods
+    /// </summary>
+	public enum PauseMethods
+	{
+		PauseMenu,
+		NoPauseMenu
+	}
+}

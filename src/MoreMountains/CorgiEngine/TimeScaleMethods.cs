@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace MoreMountains.CorgiEngine
+{
+    public enum TimeScaleMethods { Set, For, Reset }
+}

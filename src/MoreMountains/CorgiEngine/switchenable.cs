@@ -1,0 +1,34 @@
+ using MoreMountains.CorgiEngine;
+ using MoreMountains.Tools;
+ using MoreMountains.InventoryEngine;
+ using UnityEngine;
+ using UnityEngine.TextCore;
+ using TMPro;
+ using MoreMountains.MMInterface;
+ 
+namespace MoreMountains.CorgiEngine
+{
+ public class switchenable : MonoBehaviour
+ {
+     // Start is called before the first frame update
+     void Start()
+     {
+         if(PlayerPrefs.GetInt("speedrun")==1)
+                 {
+                     
+                     gameObject.GetComponent<MMSwitch>().SwitchState();
+                 }
+     }
+ 
+     void OnEnable()
+     {
+         
+     }
+ 
+     // Update is called once per frame
+     void Update()
+     {
+ 
+     }
+ }
+}

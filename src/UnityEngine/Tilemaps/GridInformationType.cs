@@ -1,0 +1,13 @@
+namespace UnityEngine.Tilemaps
+{
+    [System.Serializable]
+    internal enum GridInformationType
+    {
+        Integer,
+        String,
+        Float,
+        Double,
+        UnityObject,
+        Color
+    }
+}
