@@ -1,8 +1,5 @@
 using UnityEngine;
 using MoreMountains.MMInterface;
-using GooglePlayGames;
-using GooglePlayGames.BasicApi;
-using UnityEngine.SocialPlatforms;
 
 public class welcome : MonoBehaviour
 {

@@ -1,9 +1,7 @@
 using MoreMountains.InventoryEngine;
 using MoreMountains.Tools;
 using UnityEngine.Tilemaps;
-using TMPro;
 using UnityEngine;
-using UnityEngine.TextCore;
 using UnityEngine.UI;
 using UnityDebug = UnityEngine.Debug;
 using MoreMountains.CorgiEngine;

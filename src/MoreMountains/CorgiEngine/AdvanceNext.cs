@@ -4,7 +4,6 @@
  * LevelSelector on that object.
  */
 using UnityEngine;
-using UnityEngine.Events;
 using MoreMountains.Tools;
 using MoreMountains.InventoryEngine;
 using MoreMountains.CorgiEngine;

@@ -1,8 +1,6 @@
 using UnityEngine;
-using SimpleKeyValueJSON;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
 
 
 namespace MoreMountains.CorgiEngine

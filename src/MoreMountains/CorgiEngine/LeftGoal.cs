@@ -1,6 +1,4 @@
-using Com.LuisPedroFonseca.ProCamera2D;
 using UnityEngine;
-using SimpleKeyValueJSON;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 

@@ -5,7 +5,6 @@
  */
 using UnityEngine;
 using MoreMountains.CorgiEngine;
-using UnityEngine.Video;
 using UnityEngine.UI; // required when using UI elements in scripts
 using Random = UnityEngine.Random;
 using System;

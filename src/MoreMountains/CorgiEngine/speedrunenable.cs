@@ -2,8 +2,6 @@
  using MoreMountains.Tools;
  using MoreMountains.InventoryEngine;
  using UnityEngine;
- using UnityEngine.TextCore;
- using TMPro;
  using MoreMountains.MMInterface;
  
 namespace MoreMountains.CorgiEngine

@@ -2,8 +2,6 @@
  using MoreMountains.Tools;
  using MoreMountains.InventoryEngine;
  using UnityEngine;
- using UnityEngine.TextCore;
- using TMPro;
  using MoreMountains.MMInterface;
  
 namespace MoreMountains.CorgiEngine
@@ -24,6 +22,10 @@ namespace MoreMountains.CorgiEngine
      {
          
      }
+
+     public void SpeedrunOn() { PlayerPrefs.SetInt("speedrun", 1); }
+
+     public void SpeedrunOff() { PlayerPrefs.SetInt("speedrun", 0); }
  
      // Update is called once per frame
      void Update()
