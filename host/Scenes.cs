@@ -184,6 +184,7 @@ namespace Host
             badge.enabled = false;
             badge.gameObject.AddComponent<adenabled>().temptext = Label("AdTempText").gameObject;
             Obj("DesktopOnly").AddComponent<removeandroid>();
+            Obj("CutsceneReset").AddComponent<setcutscene>();
         }
 
         static GameObject DayCoin(string name, GameObject parent)
@@ -340,7 +341,6 @@ namespace Host
             manager.MPEndGameText = Label("MPEndGameText", manager.MPEndGameSplash);
             Obj("AchievementRules").AddComponent<AchievementRules>();
             Obj("ControlsDefault").AddComponent<defaultscreen>();
-            Obj("CutsceneFlag").AddComponent<setcutscene>();
             Zones(n);
         }
 

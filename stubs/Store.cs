@@ -17,7 +17,7 @@ public static class Store
     };
 
     internal static bool Paid;
-    static readonly List<string> owned = new List<string>();
+    internal static readonly List<string> Owned = new List<string>();
 
     public static string Price(string productId)
     {
@@ -29,14 +29,14 @@ public static class Store
         Debug.Log("Store: purchase of " + productId + (Paid ? " paid" : " not paid"));
         if (Paid)
         {
-            owned.Add(productId);
+            Owned.Add(productId);
         }
         return Paid;
     }
 
     public static List<string> Restore()
     {
-        Debug.Log("Store: restore, " + owned.Count + " owned");
-        return new List<string>(owned);
+        Debug.Log("Store: restore, " + Owned.Count + " owned");
+        return new List<string>(Owned);
     }
 }

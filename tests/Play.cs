@@ -24,6 +24,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", folder);
             Console.SetOut(output);
             Store.Paid = false;
+            Store.Owned.Clear();
             Engine.Reset();
             Shell.Start();
         }
