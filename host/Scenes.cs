@@ -433,7 +433,7 @@ namespace Host
             cannon.Projectile = shockwave.AddComponent<PathedProjectile>();
             cannon.doubleshot = true;
             GameObject saw = Obj("Saw", tag: "Buzzsaw", x: 25f);
-            saw.AddComponent<PathMovement>().PathElements = new[] { new Vector3(0f, 3f, 0f), new Vector3(0f, 0f, 0f) };
+            saw.AddComponent<PathMovement>().PathElements = new[] { new Vector3(0f, 1f, 0f), new Vector3(0f, 0f, 0f) };
             Obj("SawBlade", saw, x: 25f).AddComponent<SpriteRenderer>();
 
             Pickup("Coin", 30f).AddComponent<Coin>();
@@ -459,7 +459,7 @@ namespace Host
             }
 
             Pickup("RestartZone", 60f).AddComponent<LevelRestarter>();
-            Pickup("ZoomZone", 62f).AddComponent<zoomtrigger>().big = 3;
+            Pickup("ZoomZone", 62f).AddComponent<zoomtrigger>().big = 4;
             lookatplayer look = Pickup("LookZone", 64f).AddComponent<lookatplayer>();
             look.Actor = Obj("Npc", x: 65f);
             look.Actor.AddComponent<SpriteRenderer>();

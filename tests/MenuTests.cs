@@ -89,21 +89,21 @@ namespace Game.Tests
         public void GoingToALevelNeedsACoinAndItsTierAndSpeedrunReturnsToTheMenu()
         {
             Run("load LevelSelection", "click Level11/LevelBut GoToLevel", "scene");
-            Assert.Equal("LevelSelection", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("LevelSelection", Scene);
 
             Saved(("Coins", 0));
             Run("click Level1/LevelBut GoToLevel");
             Assert.True(IsOpen("OutOfCoins"));
             Run("click BackButton GoToLevel");
-            Assert.Equal("StartScreen", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("StartScreen", Scene);
 
             Saved(("Coins", 3), ("tier1", 1));
             Run("load LevelSelection", "click Level11/LevelBut GoToLevel");
-            Assert.Equal("Robot11", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("Robot11", Scene);
 
             Saved(("speedrun", 1));
             Run("load LevelSelection", "click Level1/LevelBut GoToLevel");
-            Assert.Equal("StartScreen", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("StartScreen", Scene);
         }
 
         [Fact]
@@ -114,18 +114,18 @@ namespace Game.Tests
             Assert.Equal(1, Pref("Coins"));
             Assert.Equal(1, Pref("deathAd"));
             Assert.Equal(1, Pref("skipcutscene"));
-            Assert.Equal("Robot3", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("Robot3", Scene);
 
             Run("click PauseRestart PauseRestartLevel");
             Assert.Equal(0, Pref("Coins"));
-            Assert.Equal("LevelSelection", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("LevelSelection", Scene);
             Assert.True(PlayerPrefs.HasKey("sysString"));
             Assert.Single(NotificationManager.Pending);
 
             Saved(("Coins", 1));
             Run("load Robot3", "click PauseQuit PauseGoToLevel");
             Assert.Equal(0, Pref("Coins"));
-            Assert.Equal("LevelSelection", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal("LevelSelection", Scene);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace Game.Tests
             Store.Paid = false;
             Store.Owned.Clear();
             Engine.Reset();
+            typeof(globaltimer).GetField("created", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             Shell.Start();
         }
 
@@ -41,6 +42,16 @@ namespace Game.Tests
         }
 
         protected string Log => output.ToString();
+
+        /// <summary>Loads a level, skips its cutscene and waits until the countdown shows 59.</summary>
+        protected string Begin(string level)
+        {
+            return Run("load " + level, "click Cuttext SkipLine", "wait 3.3");
+        }
+
+        protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+
+        protected static T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
 
         protected static GameObject Obj(string name) => Engine.FindAny(name);
 

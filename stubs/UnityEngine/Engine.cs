@@ -381,8 +381,8 @@ namespace UnityEngine
                         Disabled(b);
                     }
                     jobs.RemoveAll(j => j.owner == (object)b);
-                    b.destroyed = true;
                 }
+                go.components.ForEach(c => c.destroyed = true);
                 go.transform.parent = null;
                 go.destroyed = true;
             }

@@ -80,7 +80,7 @@ namespace MoreMountains.CorgiEngine
 				GameObject.Find("Star2").GetComponent<Image>().sprite = starimage;
 				GameObject.Find("Star3").GetComponent<Image>().sprite = starimage;
 			}
-			if (LevelNumber == 1 && levelTime <= 20 && PlayerPrefs.GetInt("level1star") < 2) 
+			if (LevelNumber == 1 && levelTime <= 10 && PlayerPrefs.GetInt("level1star") < 2) 
 			{
 				PlayerPrefs.SetInt("level1star", 1);
 			}
@@ -92,7 +92,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level1star", 3);
 			}
-			if (LevelNumber == 2 && levelTime <= 20 && PlayerPrefs.GetInt("level2star") < 2) 
+			if (LevelNumber == 2 && levelTime <= 10 && PlayerPrefs.GetInt("level2star") < 2) 
 			{
 				PlayerPrefs.SetInt("level2star", 1);
 			}
@@ -104,7 +104,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level2star", 3);
 			}
-			if (LevelNumber == 3	&& levelTime <= 20 && PlayerPrefs.GetInt("level3star") < 2) 
+			if (LevelNumber == 3	&& levelTime <= 10 && PlayerPrefs.GetInt("level3star") < 2) 
 			{
 				PlayerPrefs.SetInt("level3star", 1);
 			}
@@ -116,7 +116,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level3star", 3);
 			}
-			if (LevelNumber == 4 && levelTime <= 20 && PlayerPrefs.GetInt("level4star") < 2) 
+			if (LevelNumber == 4 && levelTime <= 10 && PlayerPrefs.GetInt("level4star") < 2) 
 			{
 				PlayerPrefs.SetInt("level4star", 1);
 			}
@@ -128,7 +128,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level4star", 3);
 			}
-			if (LevelNumber == 5 && levelTime <= 20 && PlayerPrefs.GetInt("level5star") < 2) 
+			if (LevelNumber == 5 && levelTime <= 10 && PlayerPrefs.GetInt("level5star") < 2) 
 			{
 				PlayerPrefs.SetInt("level5star", 1);
 			}
@@ -140,7 +140,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level5star", 3);
 			}
-			if (LevelNumber == 6 && levelTime <= 20 && PlayerPrefs.GetInt("level6star") < 2) 
+			if (LevelNumber == 6 && levelTime <= 10 && PlayerPrefs.GetInt("level6star") < 2) 
 			{
 				PlayerPrefs.SetInt("level6star", 1);
 			}
@@ -152,7 +152,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level6star", 3);
 			}
-			if (LevelNumber == 7 && levelTime <= 20 && PlayerPrefs.GetInt("level7star") < 2) 
+			if (LevelNumber == 7 && levelTime <= 10 && PlayerPrefs.GetInt("level7star") < 2) 
 			{
 				PlayerPrefs.SetInt("level7star", 1);
 			}
@@ -164,7 +164,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level7star", 3);
 			}
-			if (LevelNumber == 8 && levelTime <= 20 && PlayerPrefs.GetInt("level8star") < 2) 
+			if (LevelNumber == 8 && levelTime <= 10 && PlayerPrefs.GetInt("level8star") < 2) 
 			{
 				PlayerPrefs.SetInt("level8star", 1);
 			}
@@ -176,7 +176,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level8star", 3);
 			}
-			if (LevelNumber == 9 && levelTime <= 20 && PlayerPrefs.GetInt("level9star") < 2) 
+			if (LevelNumber == 9 && levelTime <= 10 && PlayerPrefs.GetInt("level9star") < 2) 
 			{
 				PlayerPrefs.SetInt("level9star", 1);
 			}
@@ -188,7 +188,7 @@ namespace MoreMountains.CorgiEngine
 			{
 				PlayerPrefs.SetInt("level9star", 3);
 			}
-			if (LevelNumber == 10 && levelTime <= 20 && PlayerPrefs.GetInt("level10star") < 2) 
+			if (LevelNumber == 10 && levelTime <= 10 && PlayerPrefs.GetInt("level10star") < 2) 
 			{
 				PlayerPrefs.SetInt("level10star", 1);
 			}

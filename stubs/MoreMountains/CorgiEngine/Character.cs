@@ -1,6 +1,7 @@
 // Replacement for the engine asset's character classes, written from their callers in src/: the
-// Character with its type and frozen condition, its states, the character events, Health with
-// lives and hearts, and the CorgiController that moves the object under forces and gravity.
+// Character with its type and frozen condition, its states, the character events, Health (each
+// death costs a life and raises the death event that the scene wires; hearts show the lives
+// left), and the CorgiController that moves the object under forces and gravity.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -71,7 +72,7 @@ namespace MoreMountains.CorgiEngine
 
         public virtual void Damage(int damage, GameObject instigator, float flickerDuration, float invincibilityDuration)
         {
-            if (Invulnerable || CurrentLives < 1)
+            if (Invulnerable || CurrentHealth <= 0)
             {
                 return;
             }
@@ -85,16 +86,9 @@ namespace MoreMountains.CorgiEngine
                 return;
             }
             CurrentLives--;
+            CurrentHealth = CurrentLives < 1 ? 0 : InitialHealth;
             UpdateHearts();
-            if (CurrentLives < 1)
-            {
-                CurrentHealth = 0;
-                OnDeath?.Invoke();
-            }
-            else
-            {
-                CurrentHealth = InitialHealth;
-            }
+            OnDeath?.Invoke();
         }
 
         protected virtual IEnumerator Invulnerability(float duration)
