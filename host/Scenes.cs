@@ -462,7 +462,12 @@ namespace Host
             Pickup("ZoomZone", 62f).AddComponent<zoomtrigger>().big = 4;
             lookatplayer look = Pickup("LookZone", 64f).AddComponent<lookatplayer>();
             look.Actor = Obj("Npc", x: 65f);
+            look.Actor.transform.position = new Vector3(65f, 3f, 0f);
             look.Actor.AddComponent<SpriteRenderer>();
+            look.Actor.AddComponent<BoxCollider2D>();
+            look.Actor.AddComponent<Character>();
+            look.Actor.AddComponent<Health>();
+            look.Actor.AddComponent<CharacterHandleWeapon>();
             look.lookleft = true;
 
             Pickup("LeftGoal", 67f).AddComponent<LeftGoal>();
