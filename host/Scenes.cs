@@ -355,7 +355,9 @@ namespace Host
             robutt.AddComponent<SpriteRenderer>();
             robutt.AddComponent<Animator>();
             robutt.AddComponent<BoxCollider2D>();
-            robutt.AddComponent<Character>().CharacterType = Character.CharacterTypes.Player;
+            Character character = robutt.AddComponent<Character>();
+            character.CharacterType = Character.CharacterTypes.Player;
+            character.Condition = CharacterStates.CharacterConditions.Frozen;
             robutt.AddComponent<Health>();
             robutt.AddComponent<CorgiController>();
             robutt.AddComponent<CharacterHorizontalMovement>();

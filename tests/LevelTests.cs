@@ -62,6 +62,7 @@ namespace Game.Tests
             Assert.False(Obj("TouchBlocker").activeSelf);
             Assert.Equal("Ready2", SpriteOf("LevelReady"));
             Assert.True(Obj("BlockUI").activeSelf);
+            Assert.Equal(CharacterStates.CharacterConditions.Frozen, Get<Character>("Robutt").Condition);
 
             Run("wait 1");
             Assert.False(Obj("BlockUI").activeSelf);

@@ -54,8 +54,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool isActiveAndEnabled => isEnabled && gameObject.activeInHierarchy;
     }
 
     public class Transform : Component
@@ -86,21 +84,9 @@ namespace UnityEngine
         }
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
-        public int childCount => children.Count;
-
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        public void SetParent(Transform p)
-        {
-            parent = p;
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            position += translation;
         }
     }
 

@@ -478,14 +478,9 @@ namespace UnityEngine
             jobs.Add(new Job { owner = owner, method = method, due = Time.time + delay, frame = frameCount, repeat = repeat });
         }
 
-        internal static void Cancel(MonoBehaviour owner, string method, bool routines)
+        internal static void Cancel(MonoBehaviour owner, string method)
         {
-            jobs.RemoveAll(j => j.owner == (object)owner && (routines ? j.routine != null : j.routine == null && (method == null || j.method == method)));
-        }
-
-        internal static bool IsScheduled(MonoBehaviour owner, string method)
-        {
-            return jobs.Any(j => j.owner == (object)owner && j.method == method);
+            jobs.RemoveAll(j => j.owner == (object)owner && j.routine == null && (method == null || j.method == method));
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

@@ -96,18 +96,6 @@ namespace UnityEngine
             return components.Where(c => !c.destroyed).OfType<T>().ToArray();
         }
 
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (MonoBehaviour b in GetComponents<MonoBehaviour>())
-            {
-                MethodInfo m = Engine.FindMethod(b.GetType(), methodName);
-                if (m != null)
-                {
-                    Engine.Call(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
-                }
-            }
-        }
-
         public static GameObject Find(string name)
         {
             return Find(name, false);

@@ -21,27 +21,17 @@ namespace UnityEngine
 
         public void CancelInvoke()
         {
-            Engine.Cancel(this, null, false);
+            Engine.Cancel(this, null);
         }
 
         public void CancelInvoke(string methodName)
         {
-            Engine.Cancel(this, methodName, false);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsScheduled(this, methodName);
+            Engine.Cancel(this, methodName);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.StartCoroutine(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.Cancel(this, null, true);
         }
 
         public static void print(object message)

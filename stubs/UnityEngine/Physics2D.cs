@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public abstract class Collider2D : Behaviour
     {
-        public bool isTrigger = true;
-
         internal bool Overlaps(Collider2D other)
         {
             Vector3 a = transform.position;

@@ -101,15 +101,5 @@ namespace UnityEngine
                 Write();
             }
         }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Write();
-        }
-
-        public static void Save()
-        {
-        }
     }
 }

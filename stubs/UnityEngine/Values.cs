@@ -136,12 +136,9 @@ namespace UnityEngine
         public static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;
     }
 
+    /// <summary>Named by a using alias in the scripts; nothing of it is called.</summary>
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
-
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
-        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public static class Debug

@@ -25,11 +25,6 @@ namespace MoreMountains.CorgiEngine
         public CharacterTypes CharacterType = CharacterTypes.AI;
         public CharacterStates.CharacterConditions Condition = CharacterStates.CharacterConditions.Normal;
 
-        public virtual void Freeze()
-        {
-            Condition = CharacterStates.CharacterConditions.Frozen;
-        }
-
         public virtual void UnFreeze()
         {
             Condition = CharacterStates.CharacterConditions.Normal;

@@ -10,10 +10,5 @@ namespace MoreMountains.Tools
         {
             enabled = false;
         }
-
-        public virtual void EnableButton()
-        {
-            enabled = true;
-        }
     }
 }
