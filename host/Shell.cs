@@ -52,7 +52,7 @@ namespace Host
                         Find(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), 0f);
                         Console.WriteLine("moved " + words[1] + " to " + Find(words[1]).transform.position);
                         break;
-                    case "show": Show(Find(words[1])); break;
+                    case "show": Show(Find(string.Join(" ", words.Skip(1)))); break;
                     case "prefs":
                         foreach (var pair in PlayerPrefs.All.OrderBy(p => p.Key, StringComparer.Ordinal))
                         {

@@ -7,11 +7,12 @@ namespace Game.Tests
         [Fact]
         public void AnExampleSessionRunsFromTheMenuIntoALevel()
         {
-            string output = Run("click PlayButton GoToLevel", "scene", "show Level2/LockedIcon", "click Level1/LevelBut GoToLevel", "wait 2", "press Player1_Jump", "wait 1", "show Cuttext");
+            string output = Run("click PlayButton GoToLevel", "scene", "show Level2/LockedIcon", "click Level1/LevelBut GoToLevel", "wait 2", "press Player1_Jump", "wait 1", "show Cuttext", "show Main Camera");
 
             Assert.Contains("scene LevelSelection", output);
             Assert.Contains("LockedIcon, active", output);
             Assert.Contains("Open your steely eyes Capers.", output);
+            Assert.Contains("Main Camera, active", output);
         }
 
         [Fact]
