@@ -317,7 +317,7 @@ namespace Host
             Button<LevelSelector>("PauseQuit", Engine.FindAny("PauseMenu")).LevelName = "LevelSelection";
 
             Cutscene(rules);
-            Boosters(timer);
+            Boosters();
 
             GameObject share = Obj("ShareImage");
             share.AddComponent<Image>();
@@ -403,7 +403,7 @@ namespace Host
             zone.AddComponent<triggerscript2>().prompt = Obj("Prompt");
         }
 
-        static void Boosters(countdown timer)
+        static void Boosters()
         {
             Sprite used = Blank("BoosterUsed");
             LevelSelector bonus1 = Button<LevelSelector>("Bonus1Button", Engine.FindAny("Boosters"));
