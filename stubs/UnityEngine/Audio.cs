@@ -36,7 +36,7 @@ namespace UnityEngine
 
         internal static void Advance(float seconds)
         {
-            foreach (AudioSource s in GameObject.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<AudioSource>()))
+            foreach (AudioSource s in GameObject.ActiveComponents<AudioSource>())
             {
                 if (!s.isPlaying || !s.enabled)
                 {

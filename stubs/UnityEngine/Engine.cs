@@ -178,42 +178,15 @@ namespace UnityEngine
             {
                 loading = false;
             }
-            foreach (GameObject go in GameObject.Live())
-            {
-                if (go.activeInHierarchy)
-                {
-                    foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
-                    {
-                        Wake(b);
-                    }
-                }
-            }
+            GameObject.ActiveComponents<MonoBehaviour>().ForEach(Wake);
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours()
-        {
-            foreach (GameObject go in GameObject.Live())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
-                {
-                    yield return b;
-                }
-            }
-        }
-
+        /// <summary>Sends a message to every enabled script of an active object; only quitting reaches scripts not yet started.</summary>
         static void Broadcast(string message)
         {
-            foreach (MonoBehaviour b in Behaviours().ToList())
+            foreach (MonoBehaviour b in GameObject.ActiveComponents<MonoBehaviour>())
             {
-                if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
-                {
-                    Send(b, message);
-                }
-                else if (message == "OnApplicationQuit" && b.enabled)
+                if ((b.started || message == "OnApplicationQuit") && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
                 {
                     Send(b, message);
                 }
@@ -223,7 +196,7 @@ namespace UnityEngine
         static void RunStarts()
         {
             List<MonoBehaviour> waiting;
-            while ((waiting = Behaviours().Where(b => !b.started && b.enabled).ToList()).Count > 0)
+            while ((waiting = GameObject.ActiveComponents<MonoBehaviour>().Where(b => !b.started && b.enabled).ToList()).Count > 0)
             {
                 foreach (MonoBehaviour b in waiting)
                 {
@@ -541,8 +514,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            List<Collider2D> colliders = GameObject.Live().Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.GetComponents<Collider2D>()).Where(c => c.enabled).ToList();
+            List<Collider2D> colliders = GameObject.ActiveComponents<Collider2D>().Where(c => c.enabled).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {

@@ -46,6 +46,12 @@ namespace UnityEngine
             return all.ToList();
         }
 
+        /// <summary>The components of type T on every active object, in creation order.</summary>
+        internal static List<T> ActiveComponents<T>() where T : class
+        {
+            return Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToList();
+        }
+
         public void SetActive(bool value)
         {
             if (value == active)
