@@ -17,7 +17,7 @@ namespace Host
 {
     public static class Scenes
     {
-        /// <summary>The load command's options for the next level: players, start and gametype.</summary>
+        /// <summary>The load command's options for the next level: players, start, gametype and jumbo.</summary>
         public static Dictionary<string, string> Options = new Dictionary<string, string>();
 
         public static bool Exists(string name)
@@ -60,9 +60,9 @@ namespace Host
             return go;
         }
 
-        static Text Label(string name, GameObject parent = null, string text = "")
+        static Text Label(string name, GameObject parent = null, string text = "", bool active = true)
         {
-            Text t = Obj(name, parent).AddComponent<Text>();
+            Text t = Obj(name, parent, active).AddComponent<Text>();
             t.text = text;
             return t;
         }
@@ -127,8 +127,8 @@ namespace Host
             GameObject timer = Obj("CoinTimer");
             timer.AddComponent<Text>();
             NotificationRegistrationExample refill = timer.AddComponent<NotificationRegistrationExample>();
-            refill.Coinheader = Label("CoinHeader").gameObject;
-            refill.Coinlabel = Label("CoinLabel").gameObject;
+            refill.Coinheader = Label("CoinHeader", active: false).gameObject;
+            refill.Coinlabel = Label("CoinLabel", active: false).gameObject;
             GameObject progress = Obj("AchievementsSet (6)");
             progress.AddComponent<Text>();
             achievements trophies = progress.AddComponent<achievements>();
@@ -175,6 +175,7 @@ namespace Host
             toggle.SwitchOn = setting.SpeedrunOn;
             toggle.SwitchOff = setting.SpeedrunOff;
             Button<LevelSelector>("PlayButton").LevelName = "LevelSelection";
+            Button<LevelSelector>("SpeedrunButton").LevelName = "Robot1";
             scalelogo logo = Obj("Logo").AddComponent<scalelogo>();
             logo.startscreen1 = Obj("Logo1");
             logo.startscreen2 = Obj("Logo2");
@@ -229,6 +230,7 @@ namespace Host
             rules.activeplayers = Enumerable.Range(1, 4).Select(p => players.Contains(p)).ToArray();
             rules.startPlayers = int.Parse(Option("start", players[0].ToString()));
             rules.gametype = int.Parse(Option("gametype", "1"));
+            rules.jumbo = int.Parse(Option("jumbo", "0"));
             camera.AddComponent<CameraController>();
             Refs(camera, "CutHead");
             Options = new Dictionary<string, string>();
@@ -436,6 +438,8 @@ namespace Host
             cannon.doubleshot = true;
             GameObject saw = Obj("Saw", tag: "Buzzsaw", x: 25f);
             saw.AddComponent<PathMovement>().PathElements = new[] { new Vector3(0f, 1f, 0f), new Vector3(0f, 0f, 0f) };
+            saw.AddComponent<CircleCollider2D>().radius = 1f;
+            saw.AddComponent<DamageOnTouch>().DamageCaused = 100;
             Obj("SawBlade", saw, x: 25f).AddComponent<SpriteRenderer>();
 
             Pickup("Coin", 30f).AddComponent<Coin>();

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using MoreMountains.CorgiEngine;
+using MoreMountains.InventoryEngine;
 using MoreMountains.MMInterface;
 using MoreMountains.Tools;
 using UnityEngine;
@@ -68,7 +70,7 @@ namespace Host
                     default: throw new ArgumentException("unknown command: " + words[0]);
                 }
             }
-            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+            catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is OverflowException || e is InvalidCastException)
             {
                 Console.WriteLine("error: " + (e is IndexOutOfRangeException ? "missing argument" : e.Message));
             }
@@ -154,9 +156,33 @@ namespace Host
             {
                 parts.Add("audio " + audio.clip?.name + (audio.isPlaying ? " playing at " + audio.time.ToString("0.00", CultureInfo.InvariantCulture) + "s" : " stopped"));
             }
-            if (go.GetComponent<MoreMountains.CorgiEngine.Health>() is MoreMountains.CorgiEngine.Health health)
+            if (go.GetComponent<Health>() is Health health)
             {
                 parts.Add("health " + health.CurrentHealth + " lives " + health.CurrentLives);
+            }
+            if (go.transform.localScale != Vector3.one)
+            {
+                parts.Add("scale " + go.transform.localScale);
+            }
+            if (go.GetComponent<Camera>() is Camera camera)
+            {
+                parts.Add("size " + camera.orthographicSize.ToString("0.00", CultureInfo.InvariantCulture));
+            }
+            if (go.GetComponent<Renderer>() is Renderer renderer)
+            {
+                parts.Add("renderer " + (renderer.enabled ? "enabled" : "disabled"));
+            }
+            if (go.GetComponent<GameManager>() is GameManager manager)
+            {
+                parts.Add("points " + manager.Points + " time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+            }
+            if (go.GetComponent<CharacterHandleWeapon>() is CharacterHandleWeapon weapons)
+            {
+                parts.Add("weapon " + (weapons.CurrentWeapon ? weapons.CurrentWeapon.name : "none"));
+            }
+            if (go.GetComponent<Inventory>() is Inventory inventory)
+            {
+                parts.Add("inventory [" + string.Join(" ", inventory.Content.Select(i => i == null ? "empty" : i.GetType().Name)) + "]");
             }
             Console.WriteLine(string.Join(", ", parts));
         }

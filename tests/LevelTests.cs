@@ -52,6 +52,12 @@ namespace Game.Tests
             Saved(("skipcutscene", 1));
             Run("load StartScreen");
             Assert.Equal(2, Pref("skipcutscene"));
+
+            Run("load Robot1 jumbo=2", "wait 1.1");
+            Assert.Contains("Cutbig, active, at (0.00, 0.00, 0.00), image CutHead1", Run("show Cutbig"));
+            Run("wait 1.2", "click Cuttext AdvanceLine", "wait 1.2", "click Cuttext AdvanceLine", "wait 1.2");
+            Assert.Contains("Cutbig, inactive", Run("show Cutbig"));
+            Assert.Contains("TopBar, active, at (0.00, 2.50, 0.00)", Run("show TopBar"));
         }
 
         [Fact]
@@ -103,6 +109,25 @@ namespace Game.Tests
             Assert.True(Obj("LossButtons").activeSelf);
             Assert.False(Obj("LoseCoin").activeSelf);
             Assert.Equal(1, Pref("deathAd"));
+        }
+
+        [Fact]
+        public void TheSawTakesALifePerTouchAndNoLivesLeftShowsTheOtherLossSplash()
+        {
+            Begin("Robot3");
+            Run("wait 0.1", "move Robutt 25 0", "wait 0.2");
+            Assert.Contains("health 30 lives 1", Run("show Robutt"));
+            Run("wait 0.5");
+            Assert.Contains("lives 1", Run("show Robutt"));
+
+            Run("move Robutt 0 0", "wait 1.5", "move Robutt 25 0", "wait 0.2");
+            Assert.Contains("health 0 lives 0", Run("show Robutt"));
+            Run("wait 3.5");
+            Assert.True(Obj("LevelLossSplash2").activeSelf);
+            Assert.False(Obj("LevelLossSplash").activeSelf);
+            Assert.Equal(2, Pref("buzzkill"));
+            Assert.Equal(0, Pref("bonusmode1"));
+            Assert.Equal(0, Pref("bonusmode2"));
         }
 
         [Fact]
@@ -336,7 +361,7 @@ namespace Game.Tests
             Run("move Robutt 62 0", "wait 0.1");
             Assert.Equal(3, Get<SwitchPlayer>("Robutt").supersize);
             Assert.Equal(32f, Get<CameraController>("Main Camera").ReferencePixelsPerUnit);
-            Assert.Equal(750f / 64f, Get<Camera>("Main Camera").orthographicSize, 3);
+            Assert.Contains("size 11.72", Run("show Main Camera"));
         }
 
         [Fact]
@@ -357,17 +382,17 @@ namespace Game.Tests
             Run("load Robot1", "wait 0.3");
             GameObject shot = Engine.FindAny("Shockwave(Clone)");
             Assert.InRange(shot.transform.position.x, 15.5f, 19.5f);
-            Assert.True(Get<TilemapRenderer>("Glow1").enabled);
+            Assert.Contains("renderer enabled", Run("show Glow1"));
             Assert.Equal(100f, Obj("KillOnTouch1").transform.position.y);
             Run("wait 0.5");
             Assert.False(shot);
 
             Run("wait 0.3");
-            Assert.False(Get<TilemapRenderer>("Glow1").enabled);
+            Assert.Contains("renderer disabled", Run("show Glow1"));
             Assert.Equal(100f, Obj("KillOnTouch2").transform.position.y);
             Assert.True(Engine.FindAny("Shockwave(Clone)"));
             Run("wait 1");
-            Assert.True(Get<TilemapRenderer>("Glow1").enabled);
+            Assert.Contains("renderer enabled", Run("show Glow1"));
 
             Run("wait 0.5");
             Assert.True(Get<PathMovement>("Saw").MovementStopped);
@@ -400,7 +425,8 @@ namespace Game.Tests
             Run("click SpeedrunSwitch SwitchState", "load StartScreen", "wait 0.1");
             Assert.True(Get<MMSwitch>("SpeedrunSwitch").On);
 
-            Run("load Robot1", "wait 3.3");
+            Run("click SpeedrunButton GoToLevel", "wait 3.3");
+            Assert.Equal("Robot1", Scene);
             Assert.Equal("00:03", TextOf("GlobalTimeText"));
             Run("move Robutt 70 0", "wait 0.1");
             Assert.Equal("Robot2", Scene);
@@ -414,13 +440,14 @@ namespace Game.Tests
         {
             Begin("Robot1");
             Run("click PauseButton PauseButtonAction", "click PauseButton ShowGameObject", "wait 3");
-            Assert.Equal(0f, Time.timeScale);
+            Assert.Contains("time scale 0", Run("show GameManager"));
             Assert.Equal("59", TextOf("LevelTimer"));
             Assert.True(IsOpen("PauseMenu"));
-            Run("click PauseButton HideGameObject");
+            Run("click PauseButton HideGameObject", "click PauseButton PauseButtonAction", "wait 2");
             Assert.False(IsOpen("PauseMenu"));
-            Run("click PauseRestart RestartLevel");
-            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal("57", TextOf("LevelTimer"));
+            Run("click PauseButton PauseButtonAction", "click PauseRestart RestartLevel");
+            Assert.Contains("time scale 1", Run("show GameManager"));
         }
 
         [Fact]
@@ -437,11 +464,12 @@ namespace Game.Tests
         [Fact]
         public void TitleAndSmallSceneScriptsDoTheirPart()
         {
-            Vector3 logo = Obj("Logo").transform.localScale;
-            Vector3 title = Obj("Title").transform.localScale;
+            string logo = Run("show Logo");
+            string title = Run("show Title");
             Run("wait 0.5");
-            Assert.NotEqual(logo, Obj("Logo").transform.localScale);
-            Assert.NotEqual(title, Obj("Title").transform.localScale);
+            Assert.Contains("scale", Run("show Logo"));
+            Assert.NotEqual(logo, Run("show Logo"));
+            Assert.NotEqual(title, Run("show Title"));
             Assert.Null(Engine.FindAny("DesktopOnly"));
             Assert.True(Get<Image>("AdBadge").enabled);
             Assert.False(Obj("AdTempText").activeSelf);

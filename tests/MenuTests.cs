@@ -219,6 +219,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheControlSizeStepsFromOneToTenAndTheDefaultLabelShowsAtFive()
+        {
+            Run("click ControlSize plusone");
+            Assert.Contains("scale (1.10, 1.10, 1.00)", Run("show ControlButtons"));
+            Assert.False(Obj("DefaultLabel").activeSelf);
+
+            Run("click ControlSize plusone", "click ControlSize plusone", "click ControlSize plusone", "click ControlSize plusone", "click ControlSize plusone");
+            Assert.Equal("10", TextOf("SizeText"));
+            Assert.Contains("scale (1.50, 1.50, 1.00)", Run("show ControlSize"));
+
+            for (int i = 0; i < 10; i++)
+            {
+                Run("click ControlSize minusone");
+            }
+            Assert.Equal(1, Pref("controls"));
+            Assert.Contains("scale (0.60, 0.60, 1.00)", Run("show ControlButtons"));
+            Run("click ControlSize plusone", "click ControlSize plusone", "click ControlSize plusone", "click ControlSize plusone");
+            Assert.True(Obj("DefaultLabel").activeSelf);
+        }
+
+        [Fact]
         public void AnUnpaidStoreGrantsNothing()
         {
             string output = Run("click StoreButtons BuyNonConsumableUnlimited", "click StoreButtons BuyConsumable100", "click StoreButtons RestorePurchases");

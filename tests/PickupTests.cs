@@ -23,7 +23,7 @@ namespace Game.Tests
             this.MMEventStartListening<CorgiEngineStarEvent>();
             Begin("Robot1");
             Run("move Robutt 30 0", "wait 0.1");
-            Assert.Equal(10, Get<GameManager>("GameManager").Points);
+            Assert.Contains("points 10 time scale 1", Run("show GameManager"));
             Assert.False(Obj("Coin").activeSelf);
             Run("move Robutt 32 0", "wait 0.1");
             Assert.Equal(50, Get<Health>("Robutt").CurrentHealth);
@@ -31,13 +31,13 @@ namespace Game.Tests
             Assert.Equal("Robot1", star.SceneName);
             Assert.Equal(1, star.StarID);
             Run("move Robutt 36 0", "wait 0.1");
-            Assert.Same(Get<Weapon>("Blaster"), Get<CharacterHandleWeapon>("Robutt").CurrentWeapon);
+            Assert.Contains("weapon Blaster", Run("show Robutt"));
 
             Run("move Robutt 38 0", "wait 0.1");
-            Assert.Equal(0.5f, Time.timeScale);
+            Assert.Contains("time scale 0.5", Run("show GameManager"));
             Assert.True(Obj("TimeSplash").activeSelf);
             Run("wait 1.1");
-            Assert.Equal(1f, Time.timeScale);
+            Assert.Contains("time scale 1", Run("show GameManager"));
             Assert.False(Obj("TimeSplash").activeSelf);
             Assert.False(Obj("TimeModifier").activeSelf);
             this.MMEventStopListening<CorgiEngineStarEvent>();
@@ -62,23 +62,24 @@ namespace Game.Tests
             Run("move Robutt 40 0", "wait 0.1");
             Assert.False(Obj("Item1").activeSelf);
             Assert.NotNull(Engine.FindAny("TempAudio"));
+            Run("click MainInventory UseItem 0", "click MainInventory UseItem 0");
+            Assert.Contains("health 40 lives 2", Run("show Robutt"));
             Run("move Robutt 42 0", "wait 0.1", "move Robutt 44 0", "wait 0.1", "move Robutt 46 0", "wait 0.1", "move Robutt 48 0", "wait 0.1");
-            Assert.Equal(5, Get<Inventory>("MainInventory").Content.Count);
-            Assert.Equal(10, Get<GameManager>("GameManager").Points);
+            Assert.Contains("inventory [empty InventoryEngineKey InventoryEnginePoints InventoryEngineTimeModifier InventoryEngineWeapon]", Run("show MainInventory"));
+            Assert.Contains("points 10", Run("show GameManager"));
 
-            Run("click MainInventory UseItem 0");
-            Assert.Equal(40, Get<Health>("Robutt").CurrentHealth);
             Run("click MainInventory UseItem 1");
             Assert.Equal(MMInventoryEventType.ItemUsed, lastInventoryEvent);
             Run("click MainInventory EquipItem 4");
-            Assert.Same(Get<Weapon>("Shotgun"), Get<CharacterHandleWeapon>("Robutt").CurrentWeapon);
+            Assert.Contains("weapon Shotgun", Run("show Robutt"));
             Run("click MainInventory UnEquipItem 4");
-            Assert.Null(Get<CharacterHandleWeapon>("Robutt").CurrentWeapon);
+            Assert.Contains("weapon none", Run("show Robutt"));
+            Assert.Contains("InventoryEngineWeapon]", Run("show MainInventory"));
 
             Run("click MainInventory UseItem 3");
-            Assert.Equal(0.5f, Time.timeScale);
+            Assert.Contains("time scale 0.5", Run("show GameManager"));
             Run("wait 1.1");
-            Assert.Equal(1f, Time.timeScale);
+            Assert.Contains("time scale 1", Run("show GameManager"));
             this.MMEventStopListening<MMInventoryEvent>();
         }
 

@@ -16,15 +16,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AClickRightAfterALevelLoadsReachesTheNewLevelAfterItsStart()
+        {
+            Begin("Robot1");
+            Run("move Robutt 70 0", "wait 1", "press Player1_Jump", "click Cuttext SkipLine", "wait 4");
+
+            Assert.Equal("Robot2", Scene);
+            Assert.Contains("LevelTimer, active, at (0.00, 0.00, 0.00), text \"59\"", Run("show LevelTimer"));
+        }
+
+        [Fact]
         public void UnknownCommandsAndObjectsPrintAnErrorAndTheProgramGoesOn()
         {
-            string output = Run("jump", "show Nothing", "load Robot99", "click PlayButton Fly", "scene");
+            string output = Run("jump", "show Nothing", "load Robot99", "click PlayButton Fly", "scene", "load Robot1", "click MainInventory UseItem 99999999999", "click Robutt ChangeWeapon Blaster", "scene");
 
             Assert.Contains("error: unknown command: jump", output);
             Assert.Contains("error: no such object: Nothing", output);
             Assert.Contains("error: no such scene: Robot99", output);
             Assert.Contains("error: no method Fly on PlayButton", output);
             Assert.Contains("scene StartScreen", output);
+            Assert.Contains("error: Value was either too large or too small for an Int32.", output);
+            Assert.Contains("error: Invalid cast from 'System.String' to 'MoreMountains.CorgiEngine.Weapon'.", output);
+            Assert.Contains("scene Robot1", output);
         }
 
         [Fact]

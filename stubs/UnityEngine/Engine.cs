@@ -79,12 +79,13 @@ namespace UnityEngine
             return GameObject.Find(path, true);
         }
 
-        /// <summary>Runs an action as part of a frame, as a UI click would; a scene load it asks for follows it.</summary>
+        /// <summary>Runs an action as part of a frame, as a UI click would, after the Starts that are due; a scene load it asks for follows it.</summary>
         public static void Do(Action action)
         {
             inFrame = true;
             try
             {
+                RunStarts();
                 action();
             }
             catch (Exception e)

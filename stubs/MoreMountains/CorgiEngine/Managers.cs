@@ -1,6 +1,6 @@
 // Replacement for the engine asset's managers, written from their callers in src/: level loading,
-// the GameManager that keeps points, time scale, pause and points of entry, the GUIManager's time
-// splash, one-shot sounds and the background music kept across scenes.
+// the GameManager that keeps points, time scale, pause (a second Pause ends it) and points of
+// entry, the GUIManager's time splash, one-shot sounds and the background music kept across scenes.
 using System.Collections.Generic;
 using MoreMountains.Tools;
 using UnityEngine;
@@ -61,12 +61,12 @@ namespace MoreMountains.CorgiEngine
 
         public virtual void OnMMEvent(CorgiEngineEvent engineEvent)
         {
-            if (engineEvent.EventType == CorgiEngineEventTypes.Pause)
+            if (engineEvent.EventType == CorgiEngineEventTypes.Pause && !Paused)
             {
                 Paused = true;
                 Time.timeScale = 0f;
             }
-            else if (engineEvent.EventType == CorgiEngineEventTypes.UnPause)
+            else if (engineEvent.EventType == CorgiEngineEventTypes.Pause || engineEvent.EventType == CorgiEngineEventTypes.UnPause)
             {
                 Paused = false;
                 Time.timeScale = 1f;

@@ -1,6 +1,6 @@
 // Replacement for the engine asset's inventory, written from its callers in src/: items that
-// are picked into an inventory and used or equipped from it, the picker zone that adds them, and
-// the inventory event.
+// are picked into an inventory's slots and used (which empties the slot) or equipped from it, the
+// picker zone that adds them, and the inventory event.
 using System.Collections.Generic;
 using MoreMountains.Tools;
 using UnityEngine;
@@ -65,8 +65,14 @@ namespace MoreMountains.InventoryEngine
 
         public virtual void UseItem(int index)
         {
-            Content[index].Use();
-            MMEventManager.TriggerEvent(new MMInventoryEvent(MMInventoryEventType.ItemUsed, null, name, Content[index], 1, index));
+            InventoryItem item = Content[index];
+            if (item == null)
+            {
+                return;
+            }
+            item.Use();
+            Content[index] = null;
+            MMEventManager.TriggerEvent(new MMInventoryEvent(MMInventoryEventType.ItemUsed, null, name, item, 1, index));
         }
 
         public virtual void EquipItem(int index)
