@@ -94,13 +94,7 @@ namespace UnityEngine
                 Errors.Add(inner);
                 Debug.LogException(inner);
             }
-            inFrame = false;
-            if (pendingScene != null)
-            {
-                string scene = pendingScene;
-                pendingScene = null;
-                LoadScene(scene);
-            }
+            EndFrame();
         }
 
         internal static bool IsPressed(string button)
@@ -133,6 +127,12 @@ namespace UnityEngine
             AudioSource.Advance(seconds);
             RunJobs();
             pressed.Clear();
+            EndFrame();
+        }
+
+        /// <summary>Ends the frame; a scene load asked for during it happens now.</summary>
+        static void EndFrame()
+        {
             inFrame = false;
             if (pendingScene != null)
             {
