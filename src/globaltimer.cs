@@ -17,6 +17,8 @@ public class globaltimer : MonoBehaviour {
 			created = true;
 			Debug.Log("Awake: " + gameObject);
 						TimeSinceStart=0;
+		} else {
+			Destroy(gameObject);
 		}
 	}
 	// Use this for initialization

@@ -76,6 +76,7 @@ public class sharepostcard : MonoBehaviour {
 			// overwrites the previous file.
 			string path1 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path1, screenshotTexture1.EncodeToPNG());
+			Destroy(screenshotTexture1);
 
 			// NativeShare opens the platform share sheet with the image, a subject and a message;
 			// the null argument leaves the file's MIME type unset.
@@ -92,6 +93,7 @@ public class sharepostcard : MonoBehaviour {
 
 			string path2 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path2, screenshotTexture2.EncodeToPNG());
+			Destroy(screenshotTexture2);
 
 			new NativeShare().AddFile( path2, null ).SetSubject( "Synthwave Escape" ).SetText( "Synthwave Escape - available on the App Store & Google Play. http://www.alvebex.example/synthwaveescape" ).Share();
 		}else if(level == 3){
@@ -106,6 +108,7 @@ public class sharepostcard : MonoBehaviour {
 
 			string path3 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path3, screenshotTexture3.EncodeToPNG());
+			Destroy(screenshotTexture3);
 
 			new NativeShare().AddFile( path3, null ).SetSubject( "Synthwave Escape" ).SetText( "Synthwave Escape - available on the App Store & Google Play. http://www.alvebex.example/synthwaveescape" ).Share();
 		}else if(level == 4){
@@ -120,6 +123,7 @@ public class sharepostcard : MonoBehaviour {
 
 			string path4 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path4, screenshotTexture4.EncodeToPNG());
+			Destroy(screenshotTexture4);
 
 			new NativeShare().AddFile( path4, null ).SetSubject( "Synthwave Escape" ).SetText( "Synthwave Escape - available on the App Store & Google Play. http://www.alvebex.example/synthwaveescape" ).Share();
 		}else if(level == 5){
@@ -134,6 +138,7 @@ public class sharepostcard : MonoBehaviour {
 
 			string path5 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path5, screenshotTexture5.EncodeToPNG());
+			Destroy(screenshotTexture5);
 
 			new NativeShare().AddFile( path5, null ).SetSubject( "Synthwave Escape" ).SetText( "Synthwave Escape - available on the App Store & Google Play. http://www.alvebex.example/synthwaveescape" ).Share();
 		}else if(level == 6){
@@ -148,6 +153,7 @@ public class sharepostcard : MonoBehaviour {
 
 			string path6 = Path.Combine(Application.temporaryCachePath, "postcard.png"); // Temporarly save the image
 			File.WriteAllBytes(path6, screenshotTexture6.EncodeToPNG());
+			Destroy(screenshotTexture6);
 
 			new NativeShare().AddFile( path6, null ).SetSubject( "Synthwave Escape" ).SetText( "Synthwave Escape - available on the App Store & Google Play. http://www.alvebex.example/synthwaveescape" ).Share();
 		}

@@ -14,7 +14,7 @@ public class sidebar: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		movecount=movecount+2;
-		if(movecount==movecountsteps){
+		if(movecount>=movecountsteps){
 			Refresh();
 		}
 		else{

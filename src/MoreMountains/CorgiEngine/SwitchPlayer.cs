@@ -272,7 +272,7 @@ namespace MoreMountains.CorgiEngine
             if (GetComponent<CorgiController>().State.IsGrounded == true) {
                 if (teleporting == true) {
                     upsidedown = false;
-                    player4.GetComponent<SpriteRenderer>().flipY = false;
+                    player3.GetComponent<SpriteRenderer>().flipY = false;
                     Vector3 MyPos = transform.position;
                     transform.position = pos[1];
                     pos[1] = MyPos;
