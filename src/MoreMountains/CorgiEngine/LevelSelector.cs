@@ -36,9 +36,7 @@ namespace MoreMountains.CorgiEngine
 			if (string.IsNullOrEmpty(LevelName)) 
 			{
 				PlayerPrefs.SetInt ("skipcutscene", 2);
-				Camera cam = Camera.main;
-				LevelRules rr = cam.GetComponent<LevelRules>();
-				LevelName = rr.NextLevel;
+				LevelName = Camera.main.GetComponent<LevelRules>().NextLevel;
 			}
 			// With no coins and no removeads, only LevelSelection and StartScreen can be reached.
 			// Any other target opens the OutOfCoins popup and stops here.
@@ -61,11 +59,11 @@ namespace MoreMountains.CorgiEngine
 
 			// From the LevelSelection scene with speedrun set to 1, the chosen level is ignored
 			// and StartScreen is loaded.
-			string n = SceneManager.GetActiveScene ().name;
-			int m = PlayerPrefs.GetInt ("speedrun");
-			if (n.Equals ("LevelSelection")) 
+			string currentScene = SceneManager.GetActiveScene ().name;
+			int speedrun = PlayerPrefs.GetInt ("speedrun");
+			if (currentScene.Equals ("LevelSelection")) 
 			{
-				if (m == 1) {
+				if (speedrun == 1) {
 
 		
 
@@ -125,26 +123,26 @@ namespace MoreMountains.CorgiEngine
 			// Example with 1 coin: the counter shows 1, Coins becomes 0, deathAd rises by one and
 			// CoinTimer registers its notification. GoToLevel then opens OutOfCoins for any target
 			// other than LevelSelection or StartScreen.
-			int x = PlayerPrefs.GetInt("Coins");
+			int coins = PlayerPrefs.GetInt("Coins");
 
 			if (PlayerPrefs.GetInt ("removeads") == 1) 
-			{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (string.Empty);
-				GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = (string.Empty);
-				GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = (true);
+			{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = string.Empty;
+				GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = string.Empty;
+				GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = true;
 				
 			} else {
-				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (x.ToString ());
-				x--;
+				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = coins.ToString ();
+				coins--;
 				// Clamping keeps a stored 0 from becoming -1 when this runs on an empty balance.
-				if (x < 1) 
+				if (coins < 1) 
 				{
-					x = 0;
+					coins = 0;
 				}
-				PlayerPrefs.SetInt ("Coins", x);
+				PlayerPrefs.SetInt ("Coins", coins);
 				int currentDeath = PlayerPrefs.GetInt ("deathAd");
 				currentDeath = currentDeath + 1;
 				PlayerPrefs.SetInt ("deathAd", currentDeath);
-				if (x == 0) 
+				if (coins == 0) 
 				{
 					GameObject.Find ("CoinTimer").GetComponent<NotificationRegistrationExample>().Register();
 				GameObject.Find ("CoinTimer").GetComponent<NotificationRegistrationExample>().CoinNotification();
@@ -177,18 +175,18 @@ namespace MoreMountains.CorgiEngine
 			}
 			if (PlayerPrefs.GetInt ("Coins") >2 || PlayerPrefs.GetInt ("removeads")==1) 
 			{ 
-				int x = PlayerPrefs.GetInt("Coins");
-				x=x-2;
+				int coins = PlayerPrefs.GetInt("Coins");
+				coins=coins-2;
 				Bonus1Button.GetComponent<Image>().sprite = refimage1;
 			
-				PlayerPrefs.SetInt ("Coins", x);
+				PlayerPrefs.SetInt ("Coins", coins);
 				if (PlayerPrefs.GetInt ("removeads") == 1) 
-				{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (string.Empty);
-					GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = (string.Empty);
-					GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = (true);
+				{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = string.Empty;
+					GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = string.Empty;
+					GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = true;
 					} else 
 				{
-				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (PlayerPrefs.GetInt ("Coins").ToString ());
+				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = PlayerPrefs.GetInt ("Coins").ToString ();
 					
 				}
 				GameObject.Find ("CoinNumber").GetComponent<soundclips> ().StarsSound ();
@@ -197,7 +195,7 @@ namespace MoreMountains.CorgiEngine
 				// Sets all four allhealth entries on Robutt's SwitchPlayer to 60 and heals its
 				// Health by 60, with Robutt as the instigator.
 				GameObject.Find ("Robutt").GetComponent<SwitchPlayer> ().allhealth = new int [] { 60, 60, 60, 60};
-				GameObject.Find ("Robutt").GetComponent<Health> ().GetHealth (60, GameObject.Find ("Robutt").gameObject);
+				GameObject.Find ("Robutt").GetComponent<Health> ().GetHealth (60, GameObject.Find ("Robutt"));
 					}
 					
 				
@@ -222,18 +220,18 @@ namespace MoreMountains.CorgiEngine
 			}
 			if (PlayerPrefs.GetInt ("Coins") >1 || PlayerPrefs.GetInt ("removeads")==1) 
 			{ 
-				int x = PlayerPrefs.GetInt("Coins");
-				x=x-1;
+				int coins = PlayerPrefs.GetInt("Coins");
+				coins=coins-1;
 				Bonus2Button.GetComponent<Image>().sprite = refimage1;
 
-				PlayerPrefs.SetInt ("Coins", x);
+				PlayerPrefs.SetInt ("Coins", coins);
 				if (PlayerPrefs.GetInt ("removeads") == 1) 
-				{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (string.Empty);
-					GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = (string.Empty);
-					GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = (true);
+				{				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = string.Empty;
+					GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = string.Empty;
+					GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = true;
 					} else 
 				{
-				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (PlayerPrefs.GetInt ("Coins").ToString ());
+				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = PlayerPrefs.GetInt ("Coins").ToString ();
 					
 				}
 				PlayerPrefs.SetInt ("bonusmode2", 2);
@@ -241,7 +239,7 @@ namespace MoreMountains.CorgiEngine
 				if (PlayerPrefs.GetInt ("bonusmode2") == 2) {
 					// Sets the LevelTimer countdown to 90 seconds and redraws its two time blocks
 					// with sprites from the refimage component on the same object.
-					GameObject.Find ("LevelTimer").GetComponent<countdown> ().seconds=(90);
+					GameObject.Find ("LevelTimer").GetComponent<countdown> ().seconds=90;
 					GameObject.Find ("LevelTimer").GetComponent<countdown> ().timeblock1.GetComponent<Image> ().sprite = GameObject.Find ("LevelTimer").GetComponent<refimage> ().refimage10;
 					GameObject.Find ("LevelTimer").GetComponent<countdown> ().timeblock2.GetComponent<Image> ().sprite = GameObject.Find ("LevelTimer").GetComponent<refimage> ().refimage1;
 
@@ -267,28 +265,28 @@ namespace MoreMountains.CorgiEngine
 			// Charges a coin the same way as PauseGoToLevel, but spending the last coin sends the
 			// player to LevelSelection. RestartLevel would refuse a zero balance with the popup.
 			// Example: 3 coins become 2 and the level restarts.
-			int x = PlayerPrefs.GetInt("Coins");
+			int coins = PlayerPrefs.GetInt("Coins");
 			if (PlayerPrefs.GetInt ("removeads") == 1) {
-				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (string.Empty);
-				GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = (string.Empty);
-				GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = (true);
+				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = string.Empty;
+				GameObject.Find ("CoinNumber3").GetComponent<Text> ().text = string.Empty;
+				GameObject.Find ("infinitycoin").GetComponent<Image> ().enabled = true;
 				RestartLevel ();
 			} else
 			{
 			
 			
-				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = (x.ToString ());
-				x--;
-				if (x < 1) 
+				GameObject.Find ("CoinNumber").GetComponent<Text> ().text = coins.ToString ();
+				coins--;
+				if (coins < 1) 
 				{
-					x = 0;
+					coins = 0;
 				}
-				PlayerPrefs.SetInt ("Coins", x);
+				PlayerPrefs.SetInt ("Coins", coins);
 				int currentDeath = PlayerPrefs.GetInt ("deathAd");
 				currentDeath = currentDeath + 1;
 				PlayerPrefs.SetInt ("deathAd", currentDeath);
 
-				if (x == 0) {
+				if (coins == 0) {
 
 
 					GameObject.Find ("CoinTimer").GetComponent<NotificationRegistrationExample>().Register();
