@@ -24,7 +24,7 @@ namespace MoreMountains.CorgiEngine
 		private GameObject[] playerwin;
 		private int gametype;
 		private bool[] activeplayers;
-		private int totalstars;
+		private int threestarlevels;
 		private void Start ()
 		{
 			activeplayers = Camera.main.GetComponent<LevelRules>().activeplayers;
@@ -253,20 +253,20 @@ namespace MoreMountains.CorgiEngine
 		}
 
 		//UNLOCKABLES
-		totalstars=0;
-		int totalstars2=0;
+		threestarlevels=0;
+		int totalstars=0;
 
 		for (var i=1;i<=60;i++)
 		{
 		  var level="level"+i;
-          totalstars2=totalstars2+PlayerPrefs.GetInt(level+"star");
+          totalstars=totalstars+PlayerPrefs.GetInt(level+"star");
 		  if (PlayerPrefs.GetInt(level+"star")==3)
 			  {
-				 totalstars=totalstars+1;
+				 threestarlevels=threestarlevels+1;
 			  }
 		}
 
-		if (totalstars2>=20 && PlayerPrefs.GetInt("tier1")!=1)
+		if (totalstars>=20 && PlayerPrefs.GetInt("tier1")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier1",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 20 Star Levels";
@@ -274,7 +274,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 
-		if (totalstars2>=45 && PlayerPrefs.GetInt("tier2")!=1)
+		if (totalstars>=45 && PlayerPrefs.GetInt("tier2")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier2",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 45 Star Levels";
@@ -282,7 +282,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 
-		 if (totalstars2>=70 && PlayerPrefs.GetInt("tier3")!=1)
+		 if (totalstars>=70 && PlayerPrefs.GetInt("tier3")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier3",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 70 Star Levels";
@@ -290,7 +290,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 
-		 if (totalstars2>=100 && PlayerPrefs.GetInt("tier4")!=1)
+		 if (totalstars>=100 && PlayerPrefs.GetInt("tier4")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier4",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 100 Star Levels";
@@ -298,7 +298,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 
-		if (totalstars2>=125 && PlayerPrefs.GetInt("tier5")!=1)
+		if (totalstars>=125 && PlayerPrefs.GetInt("tier5")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier5",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 125 Star Levels";
@@ -306,7 +306,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 
-		 if(totalstars2>=150 && PlayerPrefs.GetInt("tier6")!=1)
+		 if(totalstars>=150 && PlayerPrefs.GetInt("tier6")!=1)
 		   {
 			  PlayerPrefs.SetInt("tier6",1); 
 			  GameObject.Find("noad").GetComponent<Text>().text="Unlocked 150 Star Levels";
@@ -314,7 +314,7 @@ namespace MoreMountains.CorgiEngine
 			  Invoke("NoAdClose",3.5f);
 		   }
 		  
-		if (totalstars>=60 && PlayerPrefs.GetInt("achievement5")!=1)
+		if (threestarlevels>=60 && PlayerPrefs.GetInt("achievement5")!=1)
 		   {
 		      PlayerPrefs.SetInt("achievement5", 1);
 			  GameObject.Find("LevelReady").GetComponent<ready>().Achievement.SetActive(true);
@@ -346,8 +346,6 @@ namespace MoreMountains.CorgiEngine
 	   void action1()
 		{
 		  Sprite starimage1=GameObject.Find("Star1").GetComponent<refimage>().refimage1; 
-		  Sprite starimage2=GameObject.Find("Star1").GetComponent<refimage>().refimage2; 
-		  Sprite starimage3=GameObject.Find("Star1").GetComponent<refimage>().refimage3; 
 		  GameObject.Find("Star1").GetComponent<Image>().sprite=starimage1;
           iTween.PunchScale(GameObject.Find("Star1"), new Vector3(1.5f, 1.5f, 1), 1.5f);
         
@@ -364,7 +362,6 @@ namespace MoreMountains.CorgiEngine
 		{
 		  Sprite starimage1=GameObject.Find("Star1").GetComponent<refimage>().refimage1; 
 		  Sprite starimage2=GameObject.Find("Star1").GetComponent<refimage>().refimage2; 
-		  Sprite starimage3=GameObject.Find("Star1").GetComponent<refimage>().refimage3; 
 		  GameObject.Find("Star1").GetComponent<Image>().sprite=starimage1;
 		  GameObject.Find("Star2").GetComponent<Image>().sprite=starimage2;
 		  
