@@ -13,8 +13,8 @@ namespace MoreMountains.CorgiEngine
         private bool startbool = false;
         private bool refreshed;
         private AudioSource gameaudio;
-        private GameObject[] gos;
-        private GameObject[] gos2;
+        private GameObject[] spawners;
+        private GameObject[] buzzsaws;
         private GameObject Glow1;
         private GameObject KillOnTouch1;
         private GameObject KillOnTouch2;
@@ -26,8 +26,8 @@ namespace MoreMountains.CorgiEngine
         // Use this for initialization
         void Start()
         {
-            gos = GameObject.FindGameObjectsWithTag("Projectile");
-            gos2 = GameObject.FindGameObjectsWithTag("Buzzsaw");
+            spawners = GameObject.FindGameObjectsWithTag("Projectile");
+            buzzsaws = GameObject.FindGameObjectsWithTag("Buzzsaw");
 
             Glow1 = GameObject.Find("Glow1");
             KillOnTouch1 = GameObject.Find("KillOnTouch1");
@@ -80,24 +80,24 @@ namespace MoreMountains.CorgiEngine
         private void Move1()
         {
             Glow1.GetComponent<TilemapRenderer>().enabled = true;
-            KillOnTouch1.GetComponent<Transform>().transform.position = new Vector3(0, 100, 0);
-            KillOnTouch2.GetComponent<Transform>().transform.position = new Vector3(0, 0, 0);
-            OneWayPlatforms1.GetComponent<Transform>().transform.position = new Vector3(0, 100, 0);
-            OneWayPlatforms2.GetComponent<Transform>().transform.position = new Vector3(0, 0, 0);
+            KillOnTouch1.transform.position = new Vector3(0, 100, 0);
+            KillOnTouch2.transform.position = new Vector3(0, 0, 0);
+            OneWayPlatforms1.transform.position = new Vector3(0, 100, 0);
+            OneWayPlatforms2.transform.position = new Vector3(0, 0, 0);
 
-            foreach (GameObject go in gos)
+            foreach (GameObject spawner in spawners)
             {
-                go.transform.parent.GetComponent<SpriteRenderer>().material = Material2;
-                go.GetComponent<PathedProjectileSpawner>().Fire();
+                spawner.transform.parent.GetComponent<SpriteRenderer>().material = Material2;
+                spawner.GetComponent<PathedProjectileSpawner>().Fire();
             }
 
-            foreach (GameObject go2 in gos2)
+            foreach (GameObject buzzsaw in buzzsaws)
             {
-                if (go2.GetComponent<PathMovement>().MovementStopped)
+                if (buzzsaw.GetComponent<PathMovement>().MovementStopped)
                 {
-                    go2.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material2;
+                    buzzsaw.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material2;
                 }
-                go2.GetComponent<PathMovement>().MovementStopped = false;
+                buzzsaw.GetComponent<PathMovement>().MovementStopped = false;
             }
 
             Invoke("whiteoff", 0.1f);
@@ -106,27 +106,27 @@ namespace MoreMountains.CorgiEngine
         private void Move2()
         {
             Glow1.GetComponent<TilemapRenderer>().enabled = false;
-            KillOnTouch1.GetComponent<Transform>().transform.position = new Vector3(0, 0, 0);
-            KillOnTouch2.GetComponent<Transform>().transform.position = new Vector3(0, 100, 0);
-            OneWayPlatforms1.GetComponent<Transform>().transform.position = new Vector3(0, 0, 0);
-            OneWayPlatforms2.GetComponent<Transform>().transform.position = new Vector3(0, 100, 0);
+            KillOnTouch1.transform.position = new Vector3(0, 0, 0);
+            KillOnTouch2.transform.position = new Vector3(0, 100, 0);
+            OneWayPlatforms1.transform.position = new Vector3(0, 0, 0);
+            OneWayPlatforms2.transform.position = new Vector3(0, 100, 0);
 
-            foreach (GameObject go in gos)
+            foreach (GameObject spawner in spawners)
             {
-                if (go.GetComponent<PathedProjectileSpawner>().doubleshot)
+                if (spawner.GetComponent<PathedProjectileSpawner>().doubleshot)
                 {
-                    go.transform.parent.GetComponent<SpriteRenderer>().material = Material2;
+                    spawner.transform.parent.GetComponent<SpriteRenderer>().material = Material2;
                 }
-                go.GetComponent<PathedProjectileSpawner>().Fire2();
+                spawner.GetComponent<PathedProjectileSpawner>().Fire2();
             }
 
-            foreach (GameObject go2 in gos2)
+            foreach (GameObject buzzsaw in buzzsaws)
             {
-                if (go2.GetComponent<PathMovement>().MovementStopped)
+                if (buzzsaw.GetComponent<PathMovement>().MovementStopped)
                 {
-                    go2.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material2;
+                    buzzsaw.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material2;
                 }
-                go2.GetComponent<PathMovement>().MovementStopped = false;
+                buzzsaw.GetComponent<PathMovement>().MovementStopped = false;
             }
             Invoke("whiteoff", 0.1f);
 
@@ -134,14 +134,14 @@ namespace MoreMountains.CorgiEngine
 
         void whiteoff()
         {
-            foreach (GameObject go in gos)
+            foreach (GameObject spawner in spawners)
             {
-                go.transform.parent.GetComponent<SpriteRenderer>().material = Material1;
+                spawner.transform.parent.GetComponent<SpriteRenderer>().material = Material1;
             }
 
-            foreach (GameObject go2 in gos2)
+            foreach (GameObject buzzsaw in buzzsaws)
             {
-                go2.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material1;
+                buzzsaw.transform.GetChild(0).GetComponent<SpriteRenderer>().material = Material1;
             }
         }
     }
