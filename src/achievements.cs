@@ -47,36 +47,36 @@ else
 }
 
 
- int tempcount = 0;
+ int starcount = 0;
 
         // Each level adds its saved star count of 1, 2 or 3; a missing key or any other value adds
         // nothing, so the total is at most 180.
         for (int levelid = 1; levelid <= 60; levelid++)  // Loop our levels.
         {
-            string firstlevel = ("level" + levelid);
-            if (PlayerPrefs.GetInt(firstlevel + "star") == 3)
+            string levelkey = "level" + levelid;
+            if (PlayerPrefs.GetInt(levelkey + "star") == 3)
             {
-                tempcount = tempcount + 3;
+                starcount = starcount + 3;
             }
             else
-            if (PlayerPrefs.GetInt(firstlevel + "star") == 2)
+            if (PlayerPrefs.GetInt(levelkey + "star") == 2)
             {
-                tempcount = tempcount + 2;
+                starcount = starcount + 2;
             }
 
             else
-            if (PlayerPrefs.GetInt(firstlevel + "star") == 1)
+            if (PlayerPrefs.GetInt(levelkey + "star") == 1)
             {
-                tempcount = tempcount + 1;
+                starcount = starcount + 1;
             }
 
         }
 
     // With no stars at all, the star and completion labels keep whatever they already showed.
-    if(tempcount >0)
+    if(starcount >0)
     {
-         GameObject.Find("StarCount").GetComponent<Text>().text = tempcount + "/180";
-        int progresscount = tempcount;
+         GameObject.Find("StarCount").GetComponent<Text>().text = starcount + "/180";
+        int progresscount = starcount;
 
         if (PlayerPrefs.GetInt("achievement1") == 1)
                 {
@@ -111,7 +111,7 @@ else
 
        // 186 is 180 stars plus six achievements. Example: 90 stars and 2 achievements give
        // 92/186*100 = 49.46, which is floored to 49%.
-       float totalprogress = Mathf.Floor((float)progresscount/186f * 100);
+       float totalprogress = Mathf.Floor(progresscount/186f * 100);
        GameObject.Find("CompleteCount").GetComponent<Text>().text = totalprogress + "%";
      }
 
@@ -133,9 +133,9 @@ if(PlayerPrefs.GetInt("achievement2") == 1)
         // minute split below treats that sum as seconds.
         for (int levelid = 1; levelid <= 60; levelid++)  // Loop our levels.
         {
-            string firstlevel = ("level" + levelid);
+            string levelkey = "level" + levelid;
 
-          totaltime = totaltime + PlayerPrefs.GetInt(firstlevel + "time");
+          totaltime = totaltime + PlayerPrefs.GetInt(levelkey + "time");
 
     }
 
