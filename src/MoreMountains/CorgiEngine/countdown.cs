@@ -38,9 +38,6 @@ namespace MoreMountains.CorgiEngine
 
 		private string secstrings2;
 
-		private char c;
-		private char cc;
-
 		GameObject Time1;
 		GameObject Time2;
 
@@ -54,14 +51,14 @@ namespace MoreMountains.CorgiEngine
 
 		public void StartTimer()
 		{
-				string str = SceneManager.GetActiveScene().name;
+				string currentScene = SceneManager.GetActiveScene().name;
 
 				int stage = 0;
 
 				// Matches scene names "Robot0" to "Robot61". Any other name leaves stage at 0,
 				// which still starts the timer.
 				for (int i = 0; i <= 61; i++) {
-					if (str.Equals("Robot" + i)) {
+					if (currentScene.Equals("Robot" + i)) {
 						stage = i;
 					}
 
@@ -162,14 +159,11 @@ namespace MoreMountains.CorgiEngine
 					// Splits the count into tens and units characters, e.g. 37 gives "3" and "7",
 					// and 7 gives "0" and "7".
 					if (text.Length > 1) {
-						c = seconds.ToString () [0];
-						secstrings1 = c.ToString ();
-						cc = seconds.ToString () [1];
-						secstrings2 = cc.ToString ();
+						secstrings1 = text [0].ToString ();
+						secstrings2 = text [1].ToString ();
 					} else {
 						secstrings1 = "0";
-						cc = seconds.ToString () [0];
-						secstrings2 = cc.ToString ();
+						secstrings2 = text [0].ToString ();
 					}
 
 					// Digit d selects refimage(d+1), so "0" uses refimage1 and "9" uses
