@@ -38,8 +38,7 @@ public class NotificationRegistrationExample : MonoBehaviour {
             currentDate = System.DateTime.Now;
             // sysString holds DateTime.ToBinary as decimal text, so it is parsed to a long before
             // FromBinary.
-            long temp = Convert.ToInt64(PlayerPrefs.GetString("sysString"));
-            oldDate = System.DateTime.FromBinary(temp);
+            oldDate = System.DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("sysString")));
             print("oldDate: " + oldDate);
             TimeSpan difference = currentDate.Subtract(oldDate);
             print("Difference: " + difference);

@@ -22,8 +22,7 @@ namespace MoreMountains.CorgiEngine
         {
             LevelTimer = GameObject.Find("LevelTimer");
             BlockUI = GameObject.Find("BlockUI");
-            GameObject LR = Camera.main.gameObject;
-            cutscene = LR.GetComponent<LevelRules>().cutscene;
+            cutscene = Camera.main.GetComponent<LevelRules>().cutscene;
             if (PlayerPrefs.GetInt("skipcutscene") == 1)
             {
                 cutscene = true;
