@@ -7,13 +7,13 @@ namespace MoreMountains.CorgiEngine
     public class LeftGoal : MonoBehaviour
     {
         private GameObject player;
-        private GameObject playerscomp;
+        private GameObject levelend;
         private GameObject[] playerwin;
         // Start is called before the first frame update
         void Start()
         {
             player = GameObject.FindGameObjectWithTag("Player");
-            playerscomp = GameObject.Find("RetroLevelEnd");
+            levelend = GameObject.Find("RetroLevelEnd");
             playerwin = new[] {GameObject.Find("open1"), GameObject.Find("open2"), GameObject.Find("open3"), GameObject.Find("open4")};
         }
 
@@ -30,8 +30,8 @@ namespace MoreMountains.CorgiEngine
 				{
 					if (player.GetComponent<SwitchPlayer>().playerselected[i])
 					{
-						playerscomp.GetComponent<FinishLevel>().playerscomplete[i] = false;
-						playerwin[i].GetComponent<SpriteRenderer>().sprite = playerscomp.GetComponent<FinishLevel>().LevelSprite[i + 4];
+						levelend.GetComponent<FinishLevel>().playerscomplete[i] = false;
+						playerwin[i].GetComponent<SpriteRenderer>().sprite = levelend.GetComponent<FinishLevel>().LevelSprite[i + 4];
 					}
 				}
 		}
